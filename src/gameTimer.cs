@@ -71,6 +71,10 @@ public class gameTimer : MonoBehaviour
         // PhotonTargets.Others excludes the sender, and the call needs a PhotonView on this same
         // GameObject.
         GetComponent<PhotonView>().RPC("UpdateTime", PhotonTargets.Others, curMasterTime);
+
+        //Stop once the time has run out
+        if (timeRemaining <= 0)
+            CancelInvoke("Countdown");
     }
 
 }

@@ -144,6 +144,9 @@ public class GameTests
         Engine.Step(1);
         Assert.Equal("28", timer);
         Assert.Equal("1\tUpdateTime\t28", new StreamReader(other.GetStream()).ReadLine());
+
+        Engine.Step(40);
+        Assert.Equal("0", timer);
     }
 
     [Fact]

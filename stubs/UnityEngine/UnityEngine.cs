@@ -38,7 +38,7 @@ namespace UnityEngine
                 Send(script, "Start");
             }
             foreach (var repeat in repeats.ToList())
-                for (; repeat.next <= time; repeat.next += repeat.rate)
+                for (; repeat.next <= time && repeats.Contains(repeat); repeat.next += repeat.rate)
                     Send(repeat.script, repeat.method);
             foreach (var script in scripts)
                 Send(script, "Update");
@@ -118,6 +118,8 @@ namespace UnityEngine
 
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Engine.repeats.Add(new Repeat { script = this, method = methodName, next = Engine.time + time, rate = repeatRate });
+
+        public void CancelInvoke(string methodName) => Engine.repeats.RemoveAll(r => r.script == this && r.method == methodName);
     }
 
     public class Transform : Component
